@@ -80,12 +80,12 @@ namespace GetIconFromAPL
         #endregion
 
         /// <summary>
-        /// Skips a path already in the list, so each file is listed once; FindItemWithText searches
-        /// item text by prefix, case-insensitively.
+        /// Skips a path already in the list, so each file is listed once; FindItemWithText matches
+        /// the whole item text, case-insensitively, and needs at least one item to search.
         /// </summary>
         private void AddInforToList(string FileName)
         {
-            if (m_ListView.FindItemWithText(FileName) == null)
+            if (m_ListView.Items.Count == 0 || m_ListView.FindItemWithText(FileName, true, 0, false) == null)
             {
                 AddItem(FileName);
             }
@@ -98,7 +98,7 @@ namespace GetIconFromAPL
         private ListViewItem AddItem(string FileName)
         {
 
-            ListViewItem viewItem = new System.Windows.Forms.ListViewItem(FileName, 0);
+            ListViewItem viewItem = new System.Windows.Forms.ListViewItem(FileName, -1);
             int iconIndex = GetIcon(FileName);
 
             if (iconIndex >= 0)
