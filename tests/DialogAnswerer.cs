@@ -79,13 +79,6 @@ namespace GetIconFromAPL.Tests
             return this;
         }
 
-        /// <summary>Cancels the next window.</summary>
-        public DialogAnswerer Cancel()
-        {
-            m_Answers.Enqueue(form => form.DialogResult = DialogResult.Cancel);
-            return this;
-        }
-
         /// <summary>Answers left unused.</summary>
         public int Pending
         {

@@ -101,7 +101,7 @@ namespace GetIconFromAPL.Properties {
         }
         
         /// <summary>
-        ///   The icons were saved. に類似しているローカライズされた文字列を検索します。
+        ///   Saving finished. に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string NormalEnd {
             get {
