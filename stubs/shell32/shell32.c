@@ -103,9 +103,13 @@ static void *DecodeIcon(const unsigned char *entry, const unsigned char *data, u
     fwrite(data, 1, size, file);
     fclose(file);
 
+    /* The libgdiplus that Mono has loaded already, so its GDI+ is started. */
+    static CreateBitmapFromFile create;
+    if (!create) {
+        void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+        create = gdiplus ? (CreateBitmapFromFile)dlsym(gdiplus, "GdipCreateBitmapFromFile") : NULL;
+    }
     void *bitmap = NULL;
-    void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
-    CreateBitmapFromFile create = gdiplus ? (CreateBitmapFromFile)dlsym(gdiplus, "GdipCreateBitmapFromFile") : NULL;
     if (create) {
         uint16_t wide[sizeof path];
         for (size_t i = 0; i < sizeof path; i++)
