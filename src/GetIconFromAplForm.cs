@@ -48,6 +48,12 @@ namespace GetIconFromAPL
         [DllImport("shell32.dll")]
         private static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
 
+        /// <summary>
+        /// Frees the icon handle that SHGetFileInfo hands over; Icon.FromHandle does not own it.
+        /// </summary>
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         #endregion
 
         #region コンストラクタ
@@ -138,6 +144,7 @@ namespace GetIconFromAPL
                     // Added right after the image-list entry to keep the two lists index-aligned.
                     m_BitmapList.Add(icon.ToBitmap());
                 }
+                DestroyIcon(shinfo.hIcon);
             }
 
             // -1 when the shell returned no icon.
@@ -154,6 +161,11 @@ namespace GetIconFromAPL
                     MessageBox.Show(Properties.Resources.NoSeleteItemError, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 case 1:
+                    if (m_ListView.SelectedItems[0].ImageIndex < 0)
+                    {
+                        MessageBox.Show(Properties.Resources.NoIconError, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        break;
+                    }
                     SaveFileDialog SaveDlg = new SaveFileDialog();
                     SaveDlg.Title = Properties.Resources.TiltleForDlg;
                     SaveDlg.Filter = "BMP File| *.bmp|All Files| *.all";
@@ -163,7 +175,7 @@ namespace GetIconFromAPL
 
                         // ImageIndex is used directly as a position in m_BitmapList.
                         int index = m_ListView.SelectedItems[0].ImageIndex;
-                        m_BitmapList[index].Save(SaveDlg.FileName);
+                        m_BitmapList[index].Save(SaveDlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
                         MessageBox.Show(Properties.Resources.NormalEnd, Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     break;
@@ -179,14 +191,19 @@ namespace GetIconFromAPL
 
                             // Files are named by selection order, not by icon: the first selected
                             // item becomes 000.bmp, the 12th 011.bmp. Files of the same name in
-                            // the folder are overwritten.
+                            // the folder are overwritten. An item without an icon is skipped and its
+                            // number left unused.
                             for (int i = 0; i < m_ListView.SelectedItems.Count; i++)
                             {
 
                                 int index = m_ListView.SelectedItems[i].ImageIndex;
+                                if (index < 0)
+                                {
+                                    continue;
+                                }
                                 string folderPath = FolderDlg.SelectedPath + Path.DirectorySeparatorChar + i.ToString("D3") + ".bmp";
 
-                                m_BitmapList[index].Save(folderPath);
+                                m_BitmapList[index].Save(folderPath, System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                             MessageBox.Show(Properties.Resources.NormalEnd, Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }

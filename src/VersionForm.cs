@@ -46,10 +46,11 @@ namespace GetIconFromAPL
             m_CopyrightLabel.Text = copyright + " " + Properties.Resources.Maker;
 
             // Replaces the designer image with a copy scaled to the picture box size, 75×71 as
-            // laid out, so the picture fills the box.
+            // laid out, so the picture fills the box; the designer image is then released.
             Bitmap bmpImage = (Bitmap)m_PictureBox.Image;
 
             m_PictureBox.Image = (Image)GetResizeImage(bmpImage, m_PictureBox.Width, m_PictureBox.Height);
+            bmpImage.Dispose();
         }
 
 

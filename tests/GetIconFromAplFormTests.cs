@@ -183,17 +183,22 @@ namespace GetIconFromAPL.Tests
         }
 
         [Test]
-        public void SaveWritesTheSelectedIconAndSaysWhenNoneIsSelected()
+        public void SaveWritesTheSelectedIconAsABitmapAndSaysWhenThereIsNone()
         {
-            Click(Field<Button>("m_AddFileButton"), new DialogAnswerer().Choose(m_IconFile));
+            Click(Field<Button>("m_AddFileButton"), new DialogAnswerer().Choose(m_IconFile, m_TextFile));
             DialogAnswerer answers = Click(Field<Button>("m_GetIconButton"), new DialogAnswerer().Press(DialogResult.OK));
             CollectionAssert.AreEqual(new[] { "Error: " + Resources.GetString("NoSeleteItemError") }, answers.Messages);
+            List.Items[1].Selected = true;
+            answers = Click(Field<Button>("m_GetIconButton"), new DialogAnswerer().Press(DialogResult.OK));
+            CollectionAssert.AreEqual(new[] { "Error: " + Resources.GetString("NoIconError") }, answers.Messages);
 
+            List.Items[1].Selected = false;
             List.Items[0].Selected = true;
             string saved = Path.Combine(m_Folder, "icon.bmp");
             answers = Click(Field<Button>("m_GetIconButton"), new DialogAnswerer().Choose(saved).Press(DialogResult.OK));
 
             CollectionAssert.AreEqual(new[] { "Information: " + Resources.GetString("NormalEnd") }, answers.Messages);
+            StringAssert.StartsWith("BM", File.ReadAllText(saved));
             using (Bitmap bitmap = new Bitmap(saved))
             {
                 Assert.AreEqual(Red.ToArgb(), bitmap.GetPixel(16, 16).ToArgb());
@@ -207,8 +212,8 @@ namespace GetIconFromAPL.Tests
             File.Copy(m_IconFile, copy);
             string output = Path.Combine(m_Folder, "out");
             Directory.CreateDirectory(output);
-            Click(Field<Button>("m_AddFileButton"), new DialogAnswerer().Choose(m_IconFile, copy));
-            List.Items[0].Selected = List.Items[1].Selected = true;
+            Click(Field<Button>("m_AddFileButton"), new DialogAnswerer().Choose(m_IconFile, m_TextFile, copy));
+            List.Items[0].Selected = List.Items[1].Selected = List.Items[2].Selected = true;
 
             Click(Field<Button>("m_GetIconButton"), new DialogAnswerer().Press(DialogResult.Cancel));
             Assert.IsEmpty(Directory.GetFiles(output));
@@ -217,7 +222,9 @@ namespace GetIconFromAPL.Tests
             CollectionAssert.AreEqual(new[] { "Information: " + Resources.GetString("MultiSeleted"), "Information: " + Resources.GetString("NormalEnd") }, answers.Messages);
             string[] written = Directory.GetFiles(output);
             Array.Sort(written);
-            CollectionAssert.AreEqual(new[] { Path.Combine(output, "000.bmp"), Path.Combine(output, "001.bmp") }, written);
+            // The text file has no icon, so its number is left unused.
+            CollectionAssert.AreEqual(new[] { Path.Combine(output, "000.bmp"), Path.Combine(output, "002.bmp") }, written);
+            StringAssert.StartsWith("BM", File.ReadAllText(written[0]));
             using (Bitmap bitmap = new Bitmap(written[1]))
             {
                 Assert.AreEqual(Red.ToArgb(), bitmap.GetPixel(16, 16).ToArgb());

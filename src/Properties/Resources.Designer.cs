@@ -101,6 +101,15 @@ namespace GetIconFromAPL.Properties {
         }
         
         /// <summary>
+        ///   The selected file has no icon to save. に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string NoIconError {
+            get {
+                return ResourceManager.GetString("NoIconError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Saving finished. に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string NormalEnd {
