@@ -201,9 +201,9 @@ namespace GetIconFromAPL
                                 {
                                     continue;
                                 }
-                                string folderPath = FolderDlg.SelectedPath + Path.DirectorySeparatorChar + i.ToString("D3") + ".bmp";
+                                string filePath = FolderDlg.SelectedPath + Path.DirectorySeparatorChar + i.ToString("D3") + ".bmp";
 
-                                m_BitmapList[index].Save(folderPath, System.Drawing.Imaging.ImageFormat.Bmp);
+                                m_BitmapList[index].Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                             MessageBox.Show(Properties.Resources.NormalEnd, Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }

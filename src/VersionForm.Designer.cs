@@ -142,7 +142,7 @@ namespace GetIconFromAPL
             this.MaximizeBox = false;
             this.Name = "VersionForm";
             this.Text = "Version Information";
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.Load += new System.EventHandler(this.VersionForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.m_PictureBox)).EndInit();
             this.panel2.ResumeLayout(false);
             this.panel1.ResumeLayout(false);

@@ -15,7 +15,7 @@ namespace GetIconFromAPL
         /// このフォームの読み込みが完了したときに呼び出される
         /// バージョン情報の設定
         /// </summary>
-        private void Form2_Load(object sender, System.EventArgs e)
+        private void VersionForm_Load(object sender, System.EventArgs e)
         {
             //バージョン情報を取得する
             //プロダクト名 アプリケーションの製品名を取得する
@@ -73,12 +73,12 @@ namespace GetIconFromAPL
         /// <summary>
         /// 指定した画像をリサイズした画像を得る
         /// </summary>
-        /// <param name="grayScaleImage">変換する画像</param>
+        /// <param name="sourceImage">変換する画像</param>
         /// <param name="ResizeWidth">変更後の画像の幅</param>
         /// <param name="ResizeHeight">変更後の画像の高さ</param>
         /// <returns>変更した画像</returns>
         public static System.Drawing.Bitmap
-            GetResizeImage(System.Drawing.Bitmap grayScaleImage, int ResizeWidth, int ResizeHeight)
+            GetResizeImage(System.Drawing.Bitmap sourceImage, int ResizeWidth, int ResizeHeight)
         {
 
             //Drawingで使えるImageを作成する
@@ -92,7 +92,7 @@ namespace GetIconFromAPL
                 System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
             //resizeImageに画像を描画する
-            g.DrawImage(grayScaleImage, 0, 0, ResizeWidth, ResizeHeight);
+            g.DrawImage(sourceImage, 0, 0, ResizeWidth, ResizeHeight);
             //リソースを解放する
             g.Dispose();
             
