@@ -234,7 +234,6 @@ namespace GetIconFromAPL
                     {
                         AddInforToList(FilePath[i]);
                     }
-                    continue;
                 }
             }
             catch(Exception ex)

@@ -49,7 +49,7 @@ namespace GetIconFromAPL
             // laid out, so the picture fills the box; the designer image is then released.
             Bitmap bmpImage = (Bitmap)m_PictureBox.Image;
 
-            m_PictureBox.Image = (Image)GetResizeImage(bmpImage, m_PictureBox.Width, m_PictureBox.Height);
+            m_PictureBox.Image = GetResizeImage(bmpImage, m_PictureBox.Width, m_PictureBox.Height);
             bmpImage.Dispose();
         }
 
